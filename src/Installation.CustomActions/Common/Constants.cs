@@ -1,0 +1,7 @@
+namespace Installation.Common
+{
+    public static class Constants
+    {
+        public const string ProductVersionTableName = "ProductVersion";
+    }
+}

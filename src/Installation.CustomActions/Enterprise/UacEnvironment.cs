@@ -1,0 +1,6 @@
+namespace Enterprise.Common
+{
+    public class UacEnvironment
+    {
+    }
+}
