@@ -18,7 +18,11 @@ namespace Enterprise.Installation.CustomActions.Actions
 
     public class SetFeatureRequestedStateAction(InstallerEnvironment w, string feature, InstallState state)
     {
-        public ActionResult Run() => ActionResult.NotExecuted;
+        public ActionResult Run()
+        {
+            w.RequestFeatureState(feature, state);
+            return ActionResult.Success;
+        }
     }
 
     public class IsElevationRequiredAction(InstallerEnvironment w, UacEnvironment uac)
