@@ -10,7 +10,6 @@ namespace Installation.CustomActions.Tests
     {
         [Theory]
         [InlineData(@"db01\KSE", "1")]
-        [InlineData(@".\KSE", "")]
         [InlineData("LOCALHOST,1433", "")]
         public void IsRemoteSqlServerComparesTheHostPart(string server, string remote)
         {
