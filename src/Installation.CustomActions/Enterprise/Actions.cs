@@ -5,47 +5,47 @@ using Microsoft.Deployment.WindowsInstaller;
 
 namespace Enterprise.Installation.CustomActions.Actions
 {
-    public class IsRemoteSqlServerAction(InstallerEnvironment w)
+    public class IsRemoteSqlServerAction(InstallerEnvironment environment)
     {
         static readonly string[] LocalHosts = { "", ".", "(local)", "localhost", Environment.MachineName };
 
         public ActionResult Run()
         {
-            w["IS_REMOTE_SQL_SERVER"] = LocalHosts.Contains(w["SQL_SERVER"].Split('\\', ',')[0], StringComparer.OrdinalIgnoreCase) ? "" : "1";
+            environment["IS_REMOTE_SQL_SERVER"] = LocalHosts.Contains(environment["SQL_SERVER"].Split('\\', ',')[0], StringComparer.OrdinalIgnoreCase) ? "" : "1";
             return ActionResult.Success;
         }
     }
 
-    public class SetFeatureRequestedStateAction(InstallerEnvironment w, string feature, InstallState state)
+    public class SetFeatureRequestedStateAction(InstallerEnvironment environment, string feature, InstallState state)
     {
         public ActionResult Run()
         {
-            w.RequestFeatureState(feature, state);
+            environment.RequestFeatureState(feature, state);
             return ActionResult.Success;
         }
     }
 
-    public class IsElevationRequiredAction(InstallerEnvironment w, UacEnvironment uac)
+    public class IsElevationRequiredAction(InstallerEnvironment environment, UacEnvironment uac)
     {
         public ActionResult Run() => ActionResult.NotExecuted;
     }
 
-    public class CheckUniversalCrtIsInstalledAction(InstallerEnvironment w)
+    public class CheckUniversalCrtIsInstalledAction(InstallerEnvironment environment)
     {
         public ActionResult Run() => ActionResult.NotExecuted;
     }
 
-    public class SelectSqlServerAction(InstallerEnvironment w)
+    public class SelectSqlServerAction(InstallerEnvironment environment)
     {
         public ActionResult Run() => ActionResult.NotExecuted;
     }
 
-    public class SelectSqlAccountUserAction(InstallerEnvironment w)
+    public class SelectSqlAccountUserAction(InstallerEnvironment environment)
     {
         public ActionResult Run() => ActionResult.NotExecuted;
     }
 
-    public class CreateServicePrincipalNameAction(InstallerEnvironment w)
+    public class CreateServicePrincipalNameAction(InstallerEnvironment environment)
     {
         public ActionResult Run() => ActionResult.NotExecuted;
     }
